@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class fellIntoWater : MonoBehaviour {
+
+	public GameManager gameManager;
+
+	void OnTriggerEnter (Collider other)
+	{
+		gameManager.LevelFail_Water();
+	}
+}
