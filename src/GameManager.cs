@@ -39,6 +39,7 @@ public class GameManager : MonoBehaviour
     public GameObject loading;
     public GameObject textGo;
     public GameObject env;
+    bool isWatchVideoClicked;
 
    
     void Awake()
@@ -47,6 +48,7 @@ public class GameManager : MonoBehaviour
     }
     void Start()
     {
+        ConsoliAds.onRewardedVideoAdShownEvent += onRewardedVideoAdShownEvent;
         // "Level" is 1-based. Levels, levelTimings, StartingPositions and CoinsForEachLevel are
         // indexed by level - 1, so each needs one entry per level.
         level = PlayerPrefs.GetInt("Level", 1);
@@ -276,8 +278,19 @@ public class GameManager : MonoBehaviour
 
     public void watchVideoButtonClicked()
     {
-
-
+        isWatchVideoClicked = true;
+        ConsoliGSSUtills.showRewardedVideo();
+    }
+    /// <summary>
+    /// Rewards only a video this screen started, once.
+    /// </summary>
+    public void onRewardedVideoAdShownEvent()
+    {
+        if (isWatchVideoClicked)
+        {
+            isWatchVideoClicked = false;
+            incentivizeUsers();
+        }
     }
     public void incentivizeUsers()
     {

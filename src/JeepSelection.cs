@@ -102,7 +102,7 @@ public class JeepSelection : MonoBehaviour {
 
 	public  void handlerIAPItem (string id)
 	{
-
+		GSSInAppPurchases.PurchaseItem (id, this);
 	}
 
 	public void PurchaseFailed(string sku, string errorMessage){

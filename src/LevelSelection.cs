@@ -91,7 +91,7 @@ public class LevelSelection : MonoBehaviour {
 	}
 
 	public void handlerIAPItem(string id){
-		
+		GSSInAppPurchases.PurchaseItem (id, this);
 	}
 
 	public  void PurchaseFailed(string sku, string errorMessage){

@@ -4,7 +4,7 @@ public class SoundManager : MonoBehaviour {
 	public GameObject SFX;
 	public GameObject Music;
 
-	GameObject CarSounds;
+	public GameObject CarSounds;
 
 	// Use this for initialization
 	void Start () {
@@ -31,6 +31,7 @@ public class SoundManager : MonoBehaviour {
 		} else if (Music.activeSelf == false) {
 			Music.SetActive (true);
 		}
+		PlayerPrefs.SetInt ("Music", Music.activeSelf ? 1 : 0);
 	}
 	public void SFXClicked(){
 
@@ -43,5 +44,6 @@ public class SoundManager : MonoBehaviour {
 			SFX.SetActive(true);
 			CarSounds.SetActive(true);
 		}
+		PlayerPrefs.SetInt ("SFX", SFX.activeSelf ? 1 : 0);
 	}
 }

@@ -6,8 +6,10 @@ public class Store : MonoBehaviour {
 	public GameObject[] Rings;
 	public Text FuelPacks;
 	int totalFuelPacks;
+	bool isWatchVideoClicked;
 	// Use this for initialization
 	void Start () {
+		ConsoliAds.onRewardedVideoAdShownEvent += onRewardedVideoAdShownEvent;
 		totalFuelPacks = PlayerPrefs.GetInt ("FuelPacks", 0);
 		FuelPacks.text = totalFuelPacks.ToString ();
 	}
@@ -41,11 +43,22 @@ public class Store : MonoBehaviour {
 
 	public  void handlerIAPItem (string id)
 	{
-		
+		GSSInAppPurchases.PurchaseItem (id, this);
 	}
 
 	public void watchVideoButtonClicked (){
+		isWatchVideoClicked = true;
+		ConsoliGSSUtills.showRewardedVideo ();
+	}
 
+	/// <summary>
+	/// Rewards only a video this screen started, once.
+	/// </summary>
+	public void onRewardedVideoAdShownEvent (){
+		if (isWatchVideoClicked) {
+			isWatchVideoClicked = false;
+			incentivizeUsers ();
+		}
 	}
 
 	public void incentivizeUsers(){
