@@ -14,6 +14,7 @@ public class LevelSelectionScript : MonoBehaviour {
 	public AudioSource buttonSound;
 	// Use this for initialization
 	void Start () {
+		totalLevelsUnlocked = PlayerPrefs.GetInt ("UnlockedLevels", 1);
 		for (int i = 0; i < PlayerPrefs.GetInt ("UnlockedLevels", 1); i++) {
 			Locks [i].SetActive (false);
 		}
