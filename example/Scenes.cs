@@ -65,8 +65,8 @@ public static class Scenes
     }
 
     /// <summary>
-    /// Fifteen levels; one TukTuk to choose; the objective, the cash, the pickup with two tourists,
-    /// and the drop.
+    /// Fifteen levels; a TukTuk for each of the four vehicles to choose; the objective, the cash,
+    /// the pickup with two tourists, and the drop.
     /// </summary>
     static void Gameplay()
     {
@@ -75,7 +75,7 @@ public static class Scenes
         manager.levelTimings = Enumerable.Range(0, 15).Select(i => 90 + 30 * i).ToArray();
         manager.CoinsForEachLevel = Enumerable.Range(0, 15).Select(i => 1000 + 100 * i).ToArray();
         manager.StartingPositions = Blanks(15, "Start").Select(start => start.transform).ToArray();
-        manager.selectableVehicles = new[] { TukTuk() };
+        manager.selectableVehicles = Enumerable.Range(1, 4).Select(TukTuk).ToArray();
         foreach (GameObject hidden in new[] { manager.PauseButton, manager.LevelCompleteDialogue, manager.LevelFailDialogue_Water, manager.textGo, manager.loading }.Concat(manager.Levels))
         {
             hidden.SetActive(false);
@@ -119,12 +119,12 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The vehicle: controller, body, a collider tagged "TukTuk", and children 0 to 12 in the order
-    /// the scripts index them; 0 holds the car sounds, 9 to 12 start hidden.
+    /// A vehicle, named by its number: controller, body, a collider tagged "TukTuk", and children 0
+    /// to 12 in the order the scripts index them; 0 holds the car sounds, 9 to 12 start hidden.
     /// </summary>
-    static RCC_CarControllerV3 TukTuk()
+    static RCC_CarControllerV3 TukTuk(int number)
     {
-        GameObject car = new GameObject("TukTuk") { tag = "TukTuk" };
+        GameObject car = new GameObject("TukTuk " + number) { tag = "TukTuk" };
         car.AddComponent<Rigidbody>();
         car.AddComponent<BoxCollider>();
         GameObject[] parts = Blanks(13, "Part");

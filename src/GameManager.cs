@@ -168,6 +168,7 @@ public class GameManager : MonoBehaviour
     public void LevelComplete()
     {
         newJeep.GetComponent<RCC_CarControllerV3>().fuelInput = 0;
+        isStartTime = false;
         // Stops StartGame and any other coroutine on this component before the completion sequence
         // starts.
         StopAllCoroutines();

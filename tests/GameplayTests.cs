@@ -69,9 +69,10 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void Drop_lets_the_tourists_out_and_completes_the_level()
+    public void Drop_lets_the_tourists_out_and_completes_the_level_in_its_last_seconds()
     {
         GameManager manager = Level();
+        Engine.Run(84);
         TouristDropScript drop = Engine.Find<TouristDropScript>();
         Engine.Enter(drop.gameObject, Car(manager));
         Engine.Run(1.1f);
@@ -80,6 +81,9 @@ public class GameplayTests : Play
         Assert.False(manager.LevelCompleteDialogue.activeSelf);
         Engine.Run(0.2f);
         Assert.True(manager.LevelCompleteDialogue.activeSelf);
+        Engine.Run(3);
+        Assert.False(manager.LevelFailDialogue_Water.activeSelf);
+        Assert.Equal(1000, PlayerPrefs.GetInt("XP"));
     }
 
     static PickUpScript Park(GameManager manager)

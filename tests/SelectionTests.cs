@@ -21,6 +21,9 @@ public class SelectionTests : Play
         taxi.SelectButtonClicked();
         Engine.Frame();
         Assert.Equal("LevelSelection", Scene);
+        Engine.Find<LevelSelectionScript>().LevelButtonClicked(0);
+        Engine.Frame();
+        Assert.Equal("TukTuk 2", Engine.Find<GameManager>().newJeep.name);
     }
 
     [Fact]
@@ -86,5 +89,9 @@ public class SelectionTests : Play
         Engine.Frame();
         Assert.Equal(2, PlayerPrefs.GetInt("Level"));
         Assert.Equal("Level1", Scene);
+        PlayerPrefs.SetInt("UnlockedLevels", 16);
+        levels = Open<LevelSelectionScript>("LevelSelection");
+        Assert.DoesNotContain(levels.Locks, locked => locked.activeSelf);
+        Assert.True(Said("IndexOutOfRangeException: Index was outside the bounds of the array."));
     }
 }

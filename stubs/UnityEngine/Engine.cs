@@ -216,12 +216,30 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Calls the method of that name, private ones too; an exception in it reaches the host.
+        /// Calls the method of that name, private ones too; an exception in it is logged, and the
+        /// engine goes on.
         /// </summary>
         internal static object Call(object target, string method, params object[] args)
         {
             MethodInfo info = target.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-            return info?.Invoke(target, BindingFlags.DoNotWrapExceptions, null, info.GetParameters().Length == 0 ? null : args, null);
+            object result = null;
+            Catch(() => result = info?.Invoke(target, BindingFlags.DoNotWrapExceptions, null, info.GetParameters().Length == 0 ? null : args, null));
+            return result;
+        }
+
+        /// <summary>
+        /// Logs an exception of a script's code with its type and message, as the engine does.
+        /// </summary>
+        static void Catch(Action action)
+        {
+            try
+            {
+                action();
+            }
+            catch (Exception exception)
+            {
+                Debug.Log(exception.GetType().Name + ": " + exception.Message);
+            }
         }
 
         /// <summary>
@@ -234,9 +252,14 @@ namespace UnityEngine
             Step(started);
         }
 
+        /// <summary>
+        /// Runs the coroutine to its next yield; one that throws ends there.
+        /// </summary>
         static void Step(Routine routine)
         {
-            if (!routine.routine.MoveNext())
+            bool yielded = false;
+            Catch(() => yielded = routine.routine.MoveNext());
+            if (!yielded)
             {
                 routine.done = true;
                 return;
