@@ -116,6 +116,7 @@ public static class Scenes
         drop.Parking.AddComponent<Image>().fillAmount = 0;
         drop.Tourists = Blanks(2, "Dropped tourist").ToList();
         drop.Tourists.ForEach(tourist => tourist.SetActive(false));
+        drop.target.transform.position = new Vector3(6, 0, 0);
     }
 
     /// <summary>

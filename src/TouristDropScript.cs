@@ -20,8 +20,8 @@ public class TouristDropScript : MonoBehaviour {
 	}
 	
 	void OnTriggerStay (Collider other) {
-		Parking.SetActive (true);
 		if (other.gameObject.tag.Equals ("TukTuk")) {
+			Parking.SetActive (true);
 			if (Parking.GetComponent<Image> ().fillAmount == 1) {
 				Parking.SetActive (false);
 				DropCop ();
@@ -34,8 +34,10 @@ public class TouristDropScript : MonoBehaviour {
 
 	void OnTriggerExit(Collider other){
 	
-		Parking.GetComponent<Image> ().fillAmount = 0;
-		Parking.SetActive (false);
+		if (other.gameObject.tag.Equals ("TukTuk")) {
+			Parking.GetComponent<Image> ().fillAmount = 0;
+			Parking.SetActive (false);
+		}
 	}
 
 	void DropCop()
@@ -51,7 +53,7 @@ public class TouristDropScript : MonoBehaviour {
 		foreach(GameObject tourist in Tourists){
 			tourist.SetActive(true);
 			tourist.transform.LookAt(lookAt.transform.position);
-			iTween.MoveTo(this.gameObject , tourist.transform.position, 3.0f);
+			iTween.MoveTo(tourist, target.transform.position, 3.0f);
 		}
 
 		for (int i = 0; i < this.transform.childCount; i++) {

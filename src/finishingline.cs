@@ -12,7 +12,9 @@ public class finishingline : MonoBehaviour {
 	
 	void OnTriggerEnter (Collider other)
 	{
-		StartCoroutine("FinishingScene");
+		if (other.gameObject.CompareTag ("TukTuk")) {
+			StartCoroutine("FinishingScene");
+		}
 
 
 

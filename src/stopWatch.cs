@@ -84,7 +84,7 @@ public class stopWatch : MonoBehaviour {
 		float TimeRemaining;
 
 
-		TimeRemaining = TotalTimeForEachLevel [PlayerPrefs.GetInt ("CurrentLevel", 1) - 1] - ((startTime + CurrentTime - Time.time));
+		TimeRemaining = TotalTimeForEachLevel [PlayerPrefs.GetInt ("Jeep", 1) - 1] - ((startTime + CurrentTime - Time.time));
 
 		if(PlayerPrefs.GetInt("BestTime"+ PlayerPrefs.GetInt("CurrentLevel", 1), 90) > Mathf.RoundToInt(TimeRemaining)){
 			PlayerPrefs.SetInt("BestTime"+ PlayerPrefs.GetInt("CurrentLevel", 1),  Mathf.RoundToInt(TimeRemaining));

@@ -79,6 +79,7 @@ public class GameplayTests : Play
         Assert.True(drop.Tourists.All(tourist => tourist.activeSelf) && manager.newJeep.GetComponent<Rigidbody>().isKinematic);
         Engine.Run(3.8f);
         Assert.False(manager.LevelCompleteDialogue.activeSelf);
+        Assert.Equal(drop.target.transform.position, drop.Tourists[1].transform.position);
         Engine.Run(0.2f);
         Assert.True(manager.LevelCompleteDialogue.activeSelf);
         Engine.Run(3);
@@ -235,6 +236,8 @@ public class GameplayTests : Play
         line.gameManager = manager;
         line.Flames.SetActive(false);
         line.FinishCamera1.SetActive(false);
+        Engine.Enter(line.gameObject, Other("Traffic"));
+        Assert.False(line.Flames.activeSelf);
         Engine.Enter(line.gameObject, Car(manager));
         Assert.True(line.Flames.activeSelf && line.FinishCamera1.activeSelf && manager.SlowMotionEffect.isPlaying);
         Assert.Equal(0.1f, Time.timeScale);

@@ -151,6 +151,7 @@ public class OlderScreensTests : Play
     [Fact]
     public void Stopping_the_gauge_holds_the_bar_and_keeps_the_best_time()
     {
+        PlayerPrefs.SetInt("Jeep", 3);
         stopWatch watch = Engine.Add<stopWatch>();
         Engine.Frame();
         watch.StartStopWatch();
