@@ -35,10 +35,10 @@ public class runAnimation : MonoBehaviour {
     void switchLevel()
     {
         print("switchLevel");
-        StartCoroutine(myFunc());
+        StartCoroutine(loadLevel());
     }
 
-    IEnumerator myFunc()
+    IEnumerator loadLevel()
     {
           // Loads the build index saved as "Level". Activation waits 2.5 s, or 5 s from
           // LevelSelection.
