@@ -40,7 +40,7 @@ public class PicUpScript2 : MonoBehaviour
                     NextArrow.SetActive(true);
                     PreviousArrow.SetActive(false);
                 }
-                PickUpCop();
+                PickUpTourists();
             }
             else
             {
@@ -94,7 +94,7 @@ public class PicUpScript2 : MonoBehaviour
     }
 
 
-    void PickUpCop()
+    void PickUpTourists()
     {
         StopSound.Play();
         GameManagerHandler.newJeep.transform.GetChild(9).gameObject.SetActive(true);

@@ -24,7 +24,7 @@ public class TouristDropScript : MonoBehaviour {
 			Parking.SetActive (true);
 			if (Parking.GetComponent<Image> ().fillAmount == 1) {
 				Parking.SetActive (false);
-				DropCop ();
+				DropTourists ();
 			} else {
 				Parking.GetComponent<Image> ().fillAmount += Time.deltaTime;
 			}
@@ -40,7 +40,7 @@ public class TouristDropScript : MonoBehaviour {
 		}
 	}
 
-	void DropCop()
+	void DropTourists()
 	{
 
 		StopSound.Play ();
